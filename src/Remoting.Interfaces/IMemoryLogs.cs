@@ -1,0 +1,9 @@
+namespace Remoting.Interfaces
+{
+    public interface IMemoryLogs
+    {
+        void Add(MemoryLogsItem item);
+
+        void Clear();
+    }
+}
